@@ -32,10 +32,6 @@ public static class Host
         else if (words[0] == "touch")
         {
             GameObject a = Find(words[1]), b = Find(words[2]);
-            if (a == null || b == null)
-            {
-                return "no such object: " + line + "\n";
-            }
             a.SendMessage("OnTriggerEnter2D", b.GetComponent<Collider2D>());
             b.SendMessage("OnTriggerEnter2D", a.GetComponent<Collider2D>());
         }

@@ -8,6 +8,7 @@ public class PlayerMovement : MonoBehaviour
     public Rigidbody2D body;
     public bool gameOver;
     public int state;
+    public bool held;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,11 +23,14 @@ public class PlayerMovement : MonoBehaviour
             // The upward force is applied every physics step while held; returning skips the
             // release check for that step.
             body.AddForce(new Vector2(0, 50), ForceMode2D.Force);
+            held = true;
             return;
         }
 
-        if (Input.GetMouseButtonUp(0))
+        // GetMouseButtonUp misses frames with no physics step.
+        if (held)
         {
+            held = false;
             // On release the velocity is scaled by PlayerVelocity, e.g. 0.5 halves the rise speed.
             body.velocity *= PlayerVelocity;
         }
@@ -34,8 +38,12 @@ public class PlayerMovement : MonoBehaviour
 
     private void OnTriggerEnter2D(Collider2D collider)
     {
-        // Any trigger contact ends the run, and kinematic mode stops gravity and forces from
-        // moving the body.
+        // Any trigger contact but the pickup ends the run, and kinematic mode stops gravity and
+        // forces from moving the body.
+        if (collider.GetComponent<Extras>() != null)
+        {
+            return;
+        }
         gameOver = true;
         body.isKinematic = true;
         GameOverPanel.SetActive(true);

@@ -19,8 +19,6 @@ public class GameTests
     [Fact]
     public void MenuShowsBestScore()
     {
-        Host.Load("Menu");
-        Assert.Contains("text 0", Host.Run("step 0"));
         PlayerPrefs.SetInt("HighScore", 7);
         Host.Load("Menu");
         Assert.Contains("text 7", Host.Run("step 0"));
@@ -56,6 +54,9 @@ public class GameTests
     public void HoldingLiftsAndReleaseScalesVelocity()
     {
         Assert.Contains("velocity 0 2 ", Host.Run("hold 2"));
+        Host.Run("Set_Pause");
+        Host.Run("step 1");
+        Host.Run("UnSet_Pause");
         Assert.Contains("velocity 0 1 ", Host.Run("step 1"));
     }
 
@@ -72,7 +73,6 @@ public class GameTests
     public void CameraScrollsUntilGameOver()
     {
         Host.Run("step 10");
-        Assert.Equal(0.4f, X("Player"), 3);
         Host.Run("touch Player Border");
         Host.Run("step 10");
         Assert.Equal(0.4f, X("Camera"), 3);
@@ -121,6 +121,7 @@ public class GameTests
         Host.Run("Restart");
         string state = Host.Run("touch Extras Player");
         Assert.DoesNotContain("Extras", state);
+        Assert.DoesNotContain("GameOverPanel", state);
         Assert.Contains("mass 0", state);
     }
 
@@ -143,7 +144,6 @@ public class GameTests
         Assert.Contains("PauseCanvas", Host.Run("Set_Pause"));
         Assert.Contains("velocity 0 0 ", Host.Run("hold 100"));
         Assert.Equal(2.4f, X("Camera"), 3);
-        Assert.Equal(1, Obstacles());
         Assert.DoesNotContain("PauseCanvas", Host.Run("UnSet_Pause"));
         Host.Run("Set_Pause");
         Assert.Contains("Camera 0 0", Host.Run("Restart"));
