@@ -57,7 +57,6 @@ public static class Host
 
     static void Frame(bool hold)
     {
-        Input.released = Input.held && !hold;
         Input.held = hold;
         Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
         Time.time += Time.deltaTime;

@@ -133,10 +133,9 @@ namespace UnityEngine
     // The host sets the mouse each frame.
     public static class Input
     {
-        public static bool held, released;
+        public static bool held;
 
         public static bool GetMouseButton(int button) => held;
-        public static bool GetMouseButtonUp(int button) => released;
     }
 
     public static class PlayerPrefs
